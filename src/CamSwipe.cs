@@ -22,16 +22,16 @@ public class CamSwipe : MonoBehaviour
         {
             if (touch.phase == TouchPhase.Began)
             {
-                // Only the start of each touch is recorded, and the list is never cleared, so fp
-                // is always the first touch ever made and lp the start of the latest one.
                 touchPositions.Add(touch.position);
             }
-            if (touch.phase == TouchPhase.Ended)
+            // A touch that ends without a recorded start, for example one that began before this
+            // object was enabled, is skipped.
+            if (touch.phase == TouchPhase.Ended && touchPositions.Count > 0)
             {
-                // This throws if a touch ends without a recorded start, for example when it began
-                // before this object was enabled.
-                fp = touchPositions[0];
-                lp = touchPositions[touchPositions.Count - 1];
+                // The swipe runs from where the touch began to where it ended.
+                fp = touchPositions[touchPositions.Count - 1];
+                lp = touch.position;
+                touchPositions.Clear();
 
                 if (Mathf.Abs(lp.x - fp.x) > dragDistance || Mathf.Abs(lp.y - fp.y) > dragDistance)
                 {
