@@ -92,7 +92,6 @@ namespace UnityEngine
         public static float GetFloat(string key) => prefs.TryGetValue(key, out var v) && v is float f ? f : 0;
         public static string GetString(string key) => prefs.TryGetValue(key, out var v) && v is string s ? s : "";
         public static bool HasKey(string key) => prefs.ContainsKey(key);
-        public static void DeleteAll() => prefs.Clear();
     }
 
     /// <summary>Loads from the Resources folder beside the program: a .txt as a TextAsset, a .prefab as a blank prefab.</summary>

@@ -17,7 +17,6 @@ public class BuildTests : IslandTest
     [Fact]
     public void SavedBuildsLoadTenFramesAfterARestart()
     {
-        PlayerPrefs.DeleteAll();
         s.player.transform.position = new Vector3(1, 2, 3);
         s.player.transform.rotation = Quaternion.Euler(0, 90, 0);
         s.saver.AddBuild(ItemType.BWall, s.player.transform);

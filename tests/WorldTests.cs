@@ -90,15 +90,9 @@ public class WorldTests : IslandTest
     [Fact]
     public void CoinBobsSpinsAndPaysIntoWhatTheShopSpends()
     {
-        float low = 9, high = -9;
-        for (int i = 0; i < 40; i++)
-        {
-            Island.Run(0.1f);
-            low = System.Math.Min(low, s.coin.transform.position.y);
-            high = System.Math.Max(high, s.coin.transform.position.y);
-        }
-        Assert.InRange(low, 0.875f, 0.88f);
-        Assert.InRange(high, 1.12f, 1.125f);
+        float[] heights = Enumerable.Range(0, 40).Select(_ => { Island.Run(0.1f); return s.coin.transform.position.y; }).ToArray();
+        Assert.InRange(heights.Min(), 0.875f, 0.88f);
+        Assert.InRange(heights.Max(), 1.12f, 1.125f);
         Near(new Vector3(90, 0, 600 % 360), s.coin.transform.rotation.eulerAngles);
 
         s.coin.addMoney = 10;
