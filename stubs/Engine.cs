@@ -64,7 +64,7 @@ namespace UnityEngine
         public static int height = 1080;
     }
 
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began, Ended }
 
     public struct Touch
     {

@@ -33,6 +33,5 @@ public abstract class IslandTest : IDisposable
     {
         CrossPlatformInputManager.SetAxis("Vertical", 0);
         CrossPlatformInputManager.SetAxis("Horizontal", 0);
-        Input.touches = new Touch[0];
     }
 }
