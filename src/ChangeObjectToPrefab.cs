@@ -28,6 +28,8 @@ public class ChangeObjectToPrefab : MonoBehaviour {
                 g.transform.parent = transform;
                 // DestroyImmediate is needed because deferred Destroy does not work in edit mode.
                 DestroyImmediate(objects[i].gameObject);
+                // The copy takes the original's place, so a later tick swaps the copies.
+                objects[i] = g.transform;
             }
             // Clearing the flag makes the swap run only once for each tick.
             doIt = false;

@@ -127,7 +127,7 @@ public class WorldTests : IslandTest
     public void PrefabToolSwapsEachTreeChildOnce()
     {
         Island.Run(0.1f);
-        Transform[] old = s.forest.objects;
+        Transform[] old = s.forest.objects.ToArray();
         s.forest.doIt = true;
         Island.Run(0.1f);
         Assert.False(s.forest.doIt);
