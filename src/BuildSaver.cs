@@ -3,8 +3,7 @@ using UnityEngine;
 public class BuildSaver : MonoBehaviour {
 
     public Build[] builds;
-    private int k;
-    private GameObject g;
+    private int framesWaited;
     public int currentNum;
 
     /// <summary>
@@ -73,15 +72,15 @@ public class BuildSaver : MonoBehaviour {
 
     void Update()
     {
-        // Loading waits ten frames so that other objects can initialise first; after that, k is
-        // parked at 20 so the load runs only once.
-        if(k < 10)
+        // Loading waits ten frames so that other objects can initialise first; after that,
+        // framesWaited is parked at 20 so the load runs only once.
+        if(framesWaited < 10)
         {
-            k++;
+            framesWaited++;
         }
-        else if (k == 10)
+        else if (framesWaited == 10)
         {
-            k = 20;
+            framesWaited = 20;
             LoadAllBuilds();
         }
     }
