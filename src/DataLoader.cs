@@ -10,9 +10,9 @@ public class DataLoader : MonoBehaviour
 	
 	string[] strLines;
 	string[] strLine;
-	int k;
-	int t=0;
-	bool b;
+	int frame;
+	int warmUpFrames=0;
+	bool warmedUp;
 
 	
 	void Awake () 
@@ -21,20 +21,20 @@ public class DataLoader : MonoBehaviour
 
 	/// <summary>
 	/// Parses Resources/Data/CraftData in stages spread over frames: first ten frames of warm-up,
-	/// then array allocation at k 10, ingredient arrays at 50, results at 100 and ingredient values
-	/// at 200.
+	/// then array allocation at frame 10, ingredient arrays at 50, results at 100 and ingredient
+	/// values at 200.
 	/// </summary>
 	void Update()
 	{
-		if(!b){
-			t++;
-			if(t>10){
-				b = true;
+		if(!warmedUp){
+			warmUpFrames++;
+			if(warmUpFrames>10){
+				warmedUp = true;
 			}
 		}
-		if(b){
-			k++;
-			if(k == 10){
+		if(warmedUp){
+			frame++;
+			if(frame == 10){
 				TextAsset textAsset = Resources.Load("Data/CraftData") as TextAsset;
 				// Each line is one recipe: the result name, then tab-separated pairs of type and
 				// count. A line of "Axe\tWood\t2\tStone\t1" gives two ingredients.
@@ -45,7 +45,7 @@ public class DataLoader : MonoBehaviour
 	                strLine = strLines[i].Split('\t');
 	            }
 			}
-			if(k == 50){
+			if(frame == 50){
 	            for (int i = 0; i < strLines.Length; i++)
 	            {
 	                strLine = strLines[i].Split('\t');
@@ -53,7 +53,7 @@ public class DataLoader : MonoBehaviour
 	                recipes[i].ingredients = new CraftingIngredient[(strLine.Length - 1) / 2];
 	            }
 			}
-			if(k == 100){
+			if(frame == 100){
 	            for (int i = 0; i < strLines.Length; i++)
 	            {
 	                strLine = strLines[i].Split('\t');
@@ -62,7 +62,7 @@ public class DataLoader : MonoBehaviour
 	                recipes[i].result = (ItemType)System.Enum.Parse(typeof(ItemType), strLine[0]);
 	            }
 			}
-			if(k == 200)
+			if(frame == 200)
 			{
 	            for (int i = 0; i < strLines.Length; i++)
 	            {
