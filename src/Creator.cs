@@ -9,8 +9,8 @@ public class Creator : MonoBehaviour {
 	public Transform plrtr;
 	public Transform target;
 	GameController gc;
-	float tk;
-	float tkr;
+	float gridStep;
+	float yawStep;
 	
 	
 	/// <summary>
@@ -22,19 +22,19 @@ public class Creator : MonoBehaviour {
 		gc.btnCreator.transform.localScale = new Vector3(0, 0, 0);
 		fbGridSize = gc.fbGridSize;
         // Placement snaps to a grid of twice fbGridSize and to yaw steps of 45 degrees.
-        tk = fbGridSize * 2;
-        tkr = 45;
+        gridStep = fbGridSize * 2;
+        yawStep = 45;
 	}
 
-    void UpdateObj(ItemType it, Transform tr, int k = 2)
+    void UpdateObj(ItemType it, Transform tr, int gridMultiplier = 2)
     {
-        tk = fbGridSize * k;
-		// Rounds the yaw to the nearest tkr step: a yaw of 100 becomes round(2.22)*45 = 90.
-		tr.rotation = Quaternion.Euler(0,Mathf.Round(plrtr.rotation.eulerAngles.y/tkr)*tkr, 0);
-        // With fbGridSize 1, tk is 2, so x = 3.1 rounds to round(1.55)*2 = 4.
-        tr.position = new Vector3(Mathf.Round(target.position.x / tk) * tk,
-                                    Mathf.Round(target.position.y / tk) * tk,
-                                    Mathf.Round(target.position.z / tk) * tk);
+        gridStep = fbGridSize * gridMultiplier;
+		// Rounds the yaw to the nearest yawStep: a yaw of 100 becomes round(2.22)*45 = 90.
+		tr.rotation = Quaternion.Euler(0,Mathf.Round(plrtr.rotation.eulerAngles.y/yawStep)*yawStep, 0);
+        // With fbGridSize 1, gridStep is 2, so x = 3.1 rounds to round(1.55)*2 = 4.
+        tr.position = new Vector3(Mathf.Round(target.position.x / gridStep) * gridStep,
+                                    Mathf.Round(target.position.y / gridStep) * gridStep,
+                                    Mathf.Round(target.position.z / gridStep) * gridStep);
         switch (it)
         {
             case ItemType.BFloor:
@@ -98,7 +98,7 @@ public class Creator : MonoBehaviour {
 		switch(it) {
 			case ItemType.BStair:
 				tr.position += new Vector3(0, 0.2f,0);
-				tr.rotation = Quaternion.Euler(0, Mathf.Round(plrtr.rotation.eulerAngles.y/tkr)*tkr + 90, 0);
+				tr.rotation = Quaternion.Euler(0, Mathf.Round(plrtr.rotation.eulerAngles.y/yawStep)*yawStep + 90, 0);
                 break;
             case ItemType.BTable:
             case ItemType.BTableW:
@@ -123,7 +123,7 @@ public class Creator : MonoBehaviour {
 	public void CreateObj() {
 	    // The 270 degree pitch and the extra 90 degree yaw match how the placed models are
 	    // oriented, unlike the preview.
-	    obj.transform.rotation = Quaternion.Euler(270,Mathf.Round(plrtr.rotation.eulerAngles.y/tkr)*tkr + 90, 0);
+	    obj.transform.rotation = Quaternion.Euler(270,Mathf.Round(plrtr.rotation.eulerAngles.y/yawStep)*yawStep + 90, 0);
 	    obj.transform.position = transform.position;
 		transform.localScale = new Vector3(0, 0, 0);
 		GameController.Instance.ConsumeItem(objtype);
