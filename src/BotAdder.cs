@@ -6,9 +6,9 @@ public class BotAdder : MonoBehaviour {
     public float botTimeDelay;
     public GameObject bot;
     public bool makeNewBots;
-    GameController gm;
+    GameController gc;
     
-    float _t;
+    float _timeToNextBot;
 
     /// <summary>
     /// With makeNewBots off, a single bot is spawned at start; otherwise one spawns every
@@ -16,10 +16,10 @@ public class BotAdder : MonoBehaviour {
     /// </summary>
     void Start()
     {
-        gm = GameController.Instance;
+        gc = GameController.Instance;
         if (makeNewBots)
         {
-            _t = botTimeDelay;
+            _timeToNextBot = botTimeDelay;
         }
         else
         {
@@ -30,10 +30,10 @@ public class BotAdder : MonoBehaviour {
 	void Update () {
         if(makeNewBots)
         {
-            _t -= Time.deltaTime;
-            if(_t <= 0)
+            _timeToNextBot -= Time.deltaTime;
+            if(_timeToNextBot <= 0)
             {
-                _t = botTimeDelay;
+                _timeToNextBot = botTimeDelay;
                 MakeBot();
             }
         }
@@ -42,7 +42,7 @@ public class BotAdder : MonoBehaviour {
     void MakeBot()
     {
         // GameController decides whether another bot is allowed.
-        if (gm.CanMakeBot())
+        if (gc.CanMakeBot())
         {
             // The offset is drawn from a square of side 2*radius, not a circle.
             Vector3 offset = new Vector3(Random.Range(-radius, radius), 0, Random.Range(-radius, radius));

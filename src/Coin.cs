@@ -3,13 +3,13 @@ using UnityEngine;
 public class Coin : MonoBehaviour {
 
 	/// <summary>
-	/// _y is the base height it bobs around; _a is the phase of the bob.
+	/// _baseY is the height it bobs around; _phase is the phase of the bob.
 	/// </summary>
-	float _a, _y;
+	float _phase, _baseY;
 	public int addMoney;
 	
 	void Start () {
-		_y = transform.position.y;
+		_baseY = transform.position.y;
 		// Tilted on its side; the spin is then applied on local z.
 		transform.Rotate(90, 0, 0);
 	}
@@ -25,9 +25,9 @@ public class Coin : MonoBehaviour {
 	}
 	
 	void Update () {
-		_a += Time.deltaTime * 2;
+		_phase += Time.deltaTime * 2;
       	// Bobs 0.125 units above and below the base height, with a period of pi seconds.
-      	transform.position = new Vector3 (transform.position.x, _y + Mathf.Sin(_a) * 0.125f, transform.position.z);
+      	transform.position = new Vector3 (transform.position.x, _baseY + Mathf.Sin(_phase) * 0.125f, transform.position.z);
       	transform.Rotate(new Vector3(0, 0, 150) * Time.deltaTime);
 	}
 }

@@ -7,7 +7,7 @@ public class HealthBarResources : MonoBehaviour {
     public Image ind;
     public TreeController res;
     public Text text;
-    float t = 0;
+    float timeLeft = 0;
     public float timer = 4f;
 
     /// <summary>
@@ -16,8 +16,8 @@ public class HealthBarResources : MonoBehaviour {
     /// </summary>
     void Update()
     {
-        t -= Time.deltaTime;
-        if(t < 0 && bar.activeSelf)
+        timeLeft -= Time.deltaTime;
+        if(timeLeft < 0 && bar.activeSelf)
         {
             bar.SetActive(false);
         }
@@ -27,7 +27,7 @@ public class HealthBarResources : MonoBehaviour {
         }
         else
         {
-            t = 0;   
+            timeLeft = 0;   
         }
     }
 
@@ -48,7 +48,7 @@ public class HealthBarResources : MonoBehaviour {
     {
         bar.SetActive(true);
         // Each hit restarts the timer, so the bar stays while the resource is being hit.
-        t = timer;
+        timeLeft = timer;
         res = tc;
         // Names that start with 'B' are labelled Wood; others get their label from the first loot
         // ingredient.

@@ -5,22 +5,22 @@ using UnityEngine.SceneManagement;
 
 public class HistoryPhraseRemove : MonoBehaviour {
 
-    float _time;
+    float _duration;
     public float time = 5;
 
     /// <summary>
-    /// _time keeps the largest duration seen; each time it is enabled, time is reset to that value,
-    /// so the countdown starts again.
+    /// _duration keeps the largest duration seen; each time it is enabled, time is reset to that
+    /// value, so the countdown starts again.
     /// </summary>
     void OnEnable()
     {
-        if(time > _time)
+        if(time > _duration)
         {
-            _time = time;
+            _duration = time;
         }
         else
         {
-            time = _time;
+            time = _duration;
         }
 
     }
