@@ -31,7 +31,7 @@ public class BotHPBar : MonoBehaviour {
 	    // red scales to 0.3 and white to 0.7.
 	    if(rend.isVisible) {
 
-            percentage = (float)bot.healthCurrent / (float)bot.healthMax;
+            percentage = (float)bot.healthCurrent / bot.healthMax;
             redBar.localScale = new Vector3(percentage, redBar.localScale.y, redBar.localScale.z);
             whiteBar.localScale = new Vector3(1 - percentage, redBar.localScale.y, redBar.localScale.z);
 

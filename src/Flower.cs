@@ -36,7 +36,7 @@ public class Flower : MonoBehaviour {
 			
 			if(ilife<50){
 				treec.loot.ingredients[0].count = 1;
-				transform.localScale = new Vector3((float)ilife/50f,1,1);
+				transform.localScale = new Vector3(ilife/50f,1,1);
 			}else if(ilife>150){
 				treec.loot.ingredients[0].count = 1;
 				// At ilife 175, x = 1 - 25/50 = 0.5.

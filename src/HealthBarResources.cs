@@ -23,7 +23,7 @@ public class HealthBarResources : MonoBehaviour {
         }
         else if (res != null)
         {
-            ind.fillAmount = (float)res.treeHealth / (float)res.treeHealthMax;
+            ind.fillAmount = (float)res.treeHealth / res.treeHealthMax;
         }
         else
         {
@@ -54,7 +54,7 @@ public class HealthBarResources : MonoBehaviour {
         // ingredient.
         if(tc.gameObject.name[0] != 'B')
         {
-            text.text = GetNameOfRes(res.loot.ingredients[0].type).ToString();
+            text.text = GetNameOfRes(res.loot.ingredients[0].type);
         }
         else
         {
