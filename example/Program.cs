@@ -4,7 +4,8 @@ using UnityStandardAssets.Characters.FirstPerson;
 using UnityStandardAssets.CrossPlatformInput;
 
 // The example host: plays the island scene, hands the scripts what Unity's physics, input and UI
-// would, and prints a line a job with what the scripts computed. Job 8 restarts the scene, so it is last.
+// would, and prints a line a job with what the scripts computed. Saving builds restarts the scene, so
+// its line, 8, comes last.
 var s = new Island();
 Island.Run(0.1f);
 var player = s.player;
